@@ -58,6 +58,48 @@ public static class Program
 			Add<Animator> ("Scroll View");
 			Add<backButton> ("backButton");
 		};
+		Engine.scenes ["GamePlayScene"] = () => {
+			Sounds ();
+			GameObject prefabs = Put ("prefabs", 0, 0);
+			prefabs.SetActive (false);
+			MainScript main = Add<MainScript> ("MainScript");
+			main.textField = Put ("textField", 0, 4);
+			List<GameObject>[] lists = { main.listof123, main.listofABC, main.listofAnimals, main.listofBirds, main.listofFruits, main.listofShapes, main.listofSweets, main.listofToys, main.listofVegetabls, main.listofVehicles };
+			for (int i = 1; i <= 10; i++) {
+				for (int j = 1; j <= 2; j++) {
+					GameObject picture = Put ("picture" + i + "_" + j, 0, 0, prefabs);
+					Part ("part1", -1.5f, 0, picture, 2);
+					Part ("part2", 1.5f, 0, picture, 2);
+					lists [i - 1].Add (picture);
+				}
+				main.listOfBg.Add (Put ("background" + i, 0, 0));
+				main.listOfBg [i - 1].SetActive (false);
+			}
+			Add<AudioSource> ("letsColors");
+			Add<AudioSource> ("kidsCheering");
+			Put ("ArtPanel", 0, 0, Put ("Canvas", 0, 0));
+			dotGenerator dots = Add<dotGenerator> ("dotGenerator");
+			dots.dot = Put ("dot", 0, 0, prefabs);
+			dots.dot.AddComponent<Renderer> ();
+			// Two palettes of six swatches round (5, 0); the handle sits at the rim between two.
+			PaletteSwitcher switcher = Add<PaletteSwitcher> ("PaletteSwitcher");
+			for (int k = 0; k < 2; k++) {
+				GameObject palette = Put ("palette" + (k + 1), 5, 0);
+				palette.AddComponent<Animator> ().enabled = false;
+				for (int i = 0; i < 6; i++) {
+					GameObject swatch = Part ("swatch" + (k + 1) + i, 5 + 1.5f * (float)Math.Cos (i * Math.PI / 3), 1.5f * (float)Math.Sin (i * Math.PI / 3), palette, 0.6f);
+					swatch.tag = "colorBars";
+					swatch.GetComponent<SpriteRenderer> ().color = new Color (i / 5f, k, 0.5f);
+				}
+				switcher.listOfColorPalette.Add (palette);
+			}
+			switcher.listOfColorPalette [1].SetActive (false);
+			colorPlateRotater rotater = Add<colorPlateRotater> ("colorPlateRotater");
+			rotater.circle = switcher.listOfColorPalette [0];
+			rotater.speed = 2;
+			Part ("handle", 5, 1.5f, null, 0.6f).AddComponent<ColorChangerHandle> ();
+			Add<backButton> ("backButton");
+		};
 		SceneManager.LoadScene ("MainScene");
 		Engine.Frame ();
 		Engine.Frame ();
@@ -79,6 +121,14 @@ public static class Program
 		GameObject g = new GameObject (name);
 		g.transform.position = new Vector3 (x, y, 0);
 		g.transform.parent = parent == null ? null : parent.transform;
+		return g;
+	}
+
+	static GameObject Part (string name, float x, float y, GameObject parent, float size)
+	{
+		GameObject g = Put (name, x, y, parent);
+		g.AddComponent<SpriteRenderer> ();
+		g.AddComponent<Collider2D> ().size = new Vector3 (size, size, 0);
 		return g;
 	}
 

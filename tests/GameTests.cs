@@ -96,4 +96,89 @@ public class GameTests
 		Assert.Same (first, SoundManager.instance);
 		Assert.Single (Engine.objects, g => g.GetComponent<SoundManager> () != null);
 	}
+
+	// Plays the second picture of category 3, as a child would reach it.
+	string Play ()
+	{
+		return Run ("click playButton", "wait 2", "click goToSubSelectionScene 3", "wait 0.1", "click selectItem 2", "wait 0.1");
+	}
+
+	[Fact]
+	public void PickedItemIsPlayedWithItsBackgroundAndEverySecondPickShowsAnInterstitial ()
+	{
+		Assert.Matches ("(?s)scene: LoadingScene.*scene: GamePlayScene", Play ());
+		Transform picture = GameObject.Find ("Canvas").transform.Find ("ArtPanel").Find ("picture3_2(Clone)");
+		Assert.Equal (new Vector3 (1, 1, 1), picture.localScale);
+		Assert.NotNull (GameObject.Find ("background3"));
+		Assert.Null (GameObject.Find ("background2"));
+		for (int i = 2; i <= 4; i++) {
+			Assert.Equal (i % 2 == 0, Run ("click backfunction SubSelectionScene", "wait 0.1", "click selectItem 1", "wait 0.1").Contains ("ad: interstitial"));
+		}
+	}
+
+	[Fact]
+	public void TapFillsOnlyAPictureParts ()
+	{
+		Play ();
+		Assert.Contains ("Collided With part1", Run ("down 600 500", "up 600 500"));
+		Assert.Equal (Color.blue, GameObject.Find ("part1").GetComponent<SpriteRenderer> ().color);
+		Assert.Empty (GameObject.Find ("dotGenerator").transform.children);
+		Assert.DoesNotContain ("Collided", Run ("down 1400 500", "up 1400 500", "down 750 500", "up 750 500"));
+	}
+
+	[Fact]
+	public void DragPaintsDotsThatFollowTheMouseAndKeepTheirColour ()
+	{
+		Play ();
+		Assert.Contains ("sound: brush", Run ("down 600 500", "drag 650 500", "drag 750 500"));
+		MainScript.selectedColor = Color.green;
+		Assert.Contains ("stop: brush", Run ("drag 850 520", "drag 860 520", "up 860 520"));
+		var dots = GameObject.Find ("dotGenerator").transform.children;
+		Assert.Equal (2, dots.Count);
+		Assert.Equal (new Vector3 (-1, 0, -0.01f), dots [0].position);
+		Assert.Equal (new Vector3 (1.1f, 0.2f, -0.02f), dots [1].position);
+		Assert.Equal (Color.blue, dots [0].GetComponent<Renderer> ().material.color);
+		Assert.Equal (Color.green, dots [1].GetComponent<Renderer> ().material.color);
+	}
+
+	[Fact]
+	public void TurningThePaletteBringsASwatchToTheHandleAndPicksItsColour ()
+	{
+		Play ();
+		Run ("click startRotation 1", "wait 0.23", "click stopRotation");
+		Transform swatch = GameObject.Find ("swatch11").transform;
+		Assert.Equal (30, GameObject.Find ("palette1").transform.rotation.eulerAngles.z, 3);
+		Assert.Equal (1.5f, swatch.position.y, 3);
+		Color picked = swatch.GetComponent<SpriteRenderer> ().color;
+		Assert.Equal (picked, GameObject.Find ("handle").GetComponent<SpriteRenderer> ().color);
+		Run ("down 900 500", "up 900 500");
+		Assert.Equal (picked, GameObject.Find ("part2").GetComponent<SpriteRenderer> ().color);
+	}
+
+	[Fact]
+	public void ChangePaletteSwapsThePalettesAndTurnsTheShownOne ()
+	{
+		Play ();
+		Run ("click changePalette");
+		Assert.Null (GameObject.Find ("palette1"));
+		GameObject second = GameObject.Find ("palette2");
+		Assert.True (second.GetComponent<Animator> ().enabled);
+		Run ("wait 1", "click startRotation 1", "click stopRotation");
+		Assert.False (second.GetComponent<Animator> ().enabled);
+		Assert.Equal (2, second.transform.rotation.eulerAngles.z, 3);
+		Run ("click changePalette");
+		Assert.NotNull (GameObject.Find ("palette1"));
+		Assert.Null (GameObject.Find ("palette2"));
+	}
+
+	[Fact]
+	public void RestartKeepsThePictureWithoutTheTextAndHomeLeadsToTheMenu ()
+	{
+		Play ();
+		Assert.NotNull (GameObject.Find ("textField"));
+		Assert.Contains ("scene: GamePlayScene", Run ("click RestartButton", "wait 0.1"));
+		Assert.Null (GameObject.Find ("textField"));
+		Assert.NotNull (GameObject.Find ("picture3_2(Clone)"));
+		Assert.Matches ("(?s)scene: LoadingScene.*scene: MainScene", Run ("click HomeButton", "wait 0.1"));
+	}
 }
