@@ -47,34 +47,34 @@ public class MainScript : MonoBehaviour
 		GameObject currentObject = new GameObject ();
 		switch (SelectionScene.SelectedCategory) {
 		case 1:
-			currentObject = Instantiate (listof123 [SubSelectionScene.subSelectedItem - 1], Vector3.zero, Quaternion.Euler (Vector3.zero)) as GameObject;
+			currentObject = Instantiate (listof123 [SubSelectionScene.subSelectedItem - 1], Vector3.zero, Quaternion.Euler (Vector3.zero));
 			break;
 		case 2:
-			currentObject = Instantiate (listofABC [SubSelectionScene.subSelectedItem - 1], Vector3.zero, Quaternion.Euler (Vector3.zero)) as GameObject;
+			currentObject = Instantiate (listofABC [SubSelectionScene.subSelectedItem - 1], Vector3.zero, Quaternion.Euler (Vector3.zero));
 			break;
 		case 3:
-			currentObject = Instantiate (listofAnimals [SubSelectionScene.subSelectedItem - 1], Vector3.zero, Quaternion.Euler (Vector3.zero)) as GameObject;
+			currentObject = Instantiate (listofAnimals [SubSelectionScene.subSelectedItem - 1], Vector3.zero, Quaternion.Euler (Vector3.zero));
 			break;
 		case 4:
-			currentObject = Instantiate (listofBirds [SubSelectionScene.subSelectedItem - 1], Vector3.zero, Quaternion.Euler (Vector3.zero)) as GameObject;
+			currentObject = Instantiate (listofBirds [SubSelectionScene.subSelectedItem - 1], Vector3.zero, Quaternion.Euler (Vector3.zero));
 			break;
 		case 5:
-			currentObject = Instantiate (listofFruits [SubSelectionScene.subSelectedItem - 1], Vector3.zero, Quaternion.Euler (Vector3.zero)) as GameObject;
+			currentObject = Instantiate (listofFruits [SubSelectionScene.subSelectedItem - 1], Vector3.zero, Quaternion.Euler (Vector3.zero));
 			break;
 		case 6:
-			currentObject = Instantiate (listofShapes [SubSelectionScene.subSelectedItem - 1], Vector3.zero, Quaternion.Euler (Vector3.zero)) as GameObject;
+			currentObject = Instantiate (listofShapes [SubSelectionScene.subSelectedItem - 1], Vector3.zero, Quaternion.Euler (Vector3.zero));
 			break;
 		case 7:
-			currentObject = Instantiate (listofSweets [SubSelectionScene.subSelectedItem - 1], Vector3.zero, Quaternion.Euler (Vector3.zero)) as GameObject;
+			currentObject = Instantiate (listofSweets [SubSelectionScene.subSelectedItem - 1], Vector3.zero, Quaternion.Euler (Vector3.zero));
 			break;
 		case 8:
-			currentObject = Instantiate (listofToys [SubSelectionScene.subSelectedItem - 1], Vector3.zero, Quaternion.Euler (Vector3.zero)) as GameObject;
+			currentObject = Instantiate (listofToys [SubSelectionScene.subSelectedItem - 1], Vector3.zero, Quaternion.Euler (Vector3.zero));
 			break;
 		case 9:
-			currentObject = Instantiate (listofVegetabls [SubSelectionScene.subSelectedItem - 1], Vector3.zero, Quaternion.Euler (Vector3.zero)) as GameObject;
+			currentObject = Instantiate (listofVegetabls [SubSelectionScene.subSelectedItem - 1], Vector3.zero, Quaternion.Euler (Vector3.zero));
 			break;
 		case 10:
-			currentObject = Instantiate (listofVehicles [SubSelectionScene.subSelectedItem - 1], Vector3.zero, Quaternion.Euler (Vector3.zero)) as GameObject;
+			currentObject = Instantiate (listofVehicles [SubSelectionScene.subSelectedItem - 1], Vector3.zero, Quaternion.Euler (Vector3.zero));
 			break;
 		default:
 			break;

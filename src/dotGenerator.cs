@@ -48,7 +48,7 @@ public class dotGenerator : MonoBehaviour {
 	}
 	void onTouchBegan(){
 		SoundManager.instance.PlayLoop (SoundManager.instance.brush);
-		currentDot = Instantiate (dot, location, Quaternion.Euler (Vector3.zero)) as GameObject;
+		currentDot = Instantiate (dot, location, Quaternion.Euler (Vector3.zero));
 		currentDot.GetComponent<Renderer>().material.color = MainScript.selectedColor;
 		currentDot.transform.parent = gameObject.transform;
 		currentZindex -= 0.01f;
