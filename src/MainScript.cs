@@ -84,7 +84,7 @@ public class MainScript : MonoBehaviour
 		listOfBg [SelectionScene.SelectedCategory - 1].SetActive (true);
 		// SetParent keeps world scale by default, so local scale is reset to one afterwards.
 		currentObject.transform.SetParent (GameObject.Find ("Canvas").transform.Find ("ArtPanel").transform);
-		currentObject.transform.localScale = new Vector3 (1f, 1f, 1f);
+		currentObject.transform.localScale = Vector3.one;
 	}
 
 	public void HomeButton ()

@@ -20,7 +20,7 @@ public class SelectionScene : MonoBehaviour
 	public void goToSubSelectionScene (int x)
 	{
 		SoundManager.instance.playEffect (SoundManager.instance.buttonClick);
-		GameObject.Find ("Hit_03").transform.position = new Vector3 (0,0,0);
+		GameObject.Find ("Hit_03").transform.position = Vector3.zero;
 		GameObject.Find ("Hit_03").GetComponent<ParticleSystem> ().Play ();
 		SelectedCategory = x;
 		Debug.Log ("SelectedCategory = " + SelectedCategory);

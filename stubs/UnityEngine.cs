@@ -126,7 +126,7 @@ namespace UnityEngine
 
 	public class Transform : Component
 	{
-		public Vector3 localScale = new Vector3 (1, 1, 1);
+		public Vector3 localScale = Vector3.one;
 		public List<Transform> children = new List<Transform> ();
 		Vector3 place;
 		Quaternion turn;
@@ -182,7 +182,7 @@ namespace UnityEngine
 	public struct Vector3
 	{
 		public float x, y, z;
-		public static readonly Vector3 zero = new Vector3 (0, 0, 0), forward = new Vector3 (0, 0, 1);
+		public static readonly Vector3 zero = new Vector3 (0, 0, 0), one = new Vector3 (1, 1, 1), forward = new Vector3 (0, 0, 1);
 
 		public Vector3 (float x, float y, float z)
 		{

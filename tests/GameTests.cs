@@ -108,7 +108,7 @@ public class GameTests
 	{
 		Assert.Matches ("(?s)scene: LoadingScene.*scene: GamePlayScene", Play ());
 		Transform picture = GameObject.Find ("Canvas").transform.Find ("ArtPanel").Find ("picture3_2(Clone)");
-		Assert.Equal (new Vector3 (1, 1, 1), picture.localScale);
+		Assert.Equal (Vector3.one, picture.localScale);
 		Assert.NotNull (GameObject.Find ("background3"));
 		Assert.Null (GameObject.Find ("background2"));
 		for (int i = 2; i <= 4; i++) {
