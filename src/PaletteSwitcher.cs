@@ -36,8 +36,8 @@ public class PaletteSwitcher : MonoBehaviour
 	/// <summary>
 	/// Turns the Animator off again one second after it was enabled.
 	/// </summary>
-	IEnumerator OffAnimation(GameObject x){
+	IEnumerator OffAnimation(GameObject palette){
 		yield return new WaitForSeconds (1);
-		x.GetComponent<Animator> ().enabled = false;
+		palette.GetComponent<Animator> ().enabled = false;
 	}
 }

@@ -17,12 +17,12 @@ public class SelectionScene : MonoBehaviour
 		GameObject.Find ("Scroll View").GetComponent<Animator> ().enabled = false;
 	}
 
-	public void goToSubSelectionScene (int x)
+	public void goToSubSelectionScene (int category)
 	{
 		SoundManager.instance.playEffect (SoundManager.instance.buttonClick);
 		GameObject.Find ("Hit_03").transform.position = Vector3.zero;
 		GameObject.Find ("Hit_03").GetComponent<ParticleSystem> ().Play ();
-		SelectedCategory = x;
+		SelectedCategory = category;
 		Debug.Log ("SelectedCategory = " + SelectedCategory);
 		LoadingScene.SceneNumber = 2;
 		UnityEngine.SceneManagement.SceneManager.LoadSceneAsync ("LoadingScene");

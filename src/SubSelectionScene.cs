@@ -34,9 +34,9 @@ public class SubSelectionScene : MonoBehaviour {
 		}
 	}
 
-	public void selectItem(int x){
+	public void selectItem(int item){
 		SoundManager.instance.playEffect (SoundManager.instance.buttonClick);
-		subSelectedItem = x;
+		subSelectedItem = item;
 		Debug.Log ("subSelectedItem = " + subSelectedItem);
 		LoadingScene.SceneNumber = 3;
 		SceneManager.LoadSceneAsync ("LoadingScene");

@@ -6,9 +6,9 @@ using UnityEngine.EventSystems;
 public class backButton : MonoBehaviour {
 
 	public static int backClicked = 1;
-	public void backfunction(string x)
+	public void backfunction(string sceneName)
 	{
-		SceneManager.LoadSceneAsync (x);
+		SceneManager.LoadSceneAsync (sceneName);
 
 		// Starts at 1, so an ad shows on the 3rd, 7th, 11th click.
 		backClicked++;

@@ -22,9 +22,9 @@ public class colorPlateRotater : MonoBehaviour {
 			circle.transform.rotation = Quaternion.Euler (circle.transform.rotation.eulerAngles.x,circle.transform.rotation.eulerAngles.y,circle.transform.rotation.eulerAngles.z+rotateDirection*speed);
 		}
 	}
-	public void startRotation(int x){
+	public void startRotation(int direction){
 		Debug.Log ("Clicked");
-		rotateDirection = x;
+		rotateDirection = direction;
 		rotate = true;
 	}
 	public void stopRotation(){
