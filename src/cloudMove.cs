@@ -8,12 +8,12 @@ public class cloudMove : MonoBehaviour {
 
 	void Update()
 	{
-		Vector3 a = transform.position;
+		Vector3 position = transform.position;
 		// Moves speed units per frame, unscaled by time, and wraps only past endPoint.
-		a.x = a.x + speed;
-		if (a.x > endPoint) {
-			a.x = startingPoint;
+		position.x = position.x + speed;
+		if (position.x > endPoint) {
+			position.x = startingPoint;
 		}
-		transform.position = a;
+		transform.position = position;
 	}
 }

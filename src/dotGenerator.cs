@@ -26,16 +26,16 @@ public class dotGenerator : MonoBehaviour {
 		} else if (Input.GetMouseButtonUp (0)) {
 			onTouchEnded ();
 		} else if (Input.GetMouseButton (0)) {
-			RaycastHit2D hit1 = Physics2D.Raycast (location, Vector3.forward*20);
+			RaycastHit2D dragHit = Physics2D.Raycast (location, Vector3.forward*20);
 			Debug.DrawLine (location, Vector3.forward*20, Color.green);
 			// Dragging only paints over a collider other than the colour bars. Leaving every
 			// collider drops the current dot, so a fresh one starts on re-entry.
-			if (hit1.collider!=null && hit1.collider.tag != "colorBars") {
+			if (dragHit.collider!=null && dragHit.collider.tag != "colorBars") {
 				if (currentDot == null) {
 					onTouchBegan ();
 				}
 				currentDot.transform.position = location;
-			} else if (hit1.collider == null && currentDot!=null) {
+			} else if (dragHit.collider == null && currentDot!=null) {
 				currentDot = null;
 			}
 		}
