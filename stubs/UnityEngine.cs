@@ -130,7 +130,7 @@ namespace UnityEngine
 		public List<Transform> children = new List<Transform> ();
 		Vector3 place;
 		Quaternion turn;
-		Transform up;
+		Transform parentTransform;
 
 		public Vector3 position {
 			get { return place; }
@@ -158,16 +158,16 @@ namespace UnityEngine
 		}
 
 		public Transform parent {
-			get { return up; }
+			get { return parentTransform; }
 			set { SetParent (value); }
 		}
 
 		public void SetParent (Transform p)
 		{
-			if (up != null) {
-				up.children.Remove (this);
+			if (parentTransform != null) {
+				parentTransform.children.Remove (this);
 			}
-			up = p;
+			parentTransform = p;
 			if (p != null) {
 				p.children.Add (this);
 			}
